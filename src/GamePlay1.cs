@@ -974,20 +974,20 @@ public class GamePlay1 : MonoBehaviour
     /// </summary>
     public IEnumerator LevelTimeDisplay(int time)
     {
-        // Minutes are derived once here and then decremented each time the remaining seconds cross
-        // a multiple of 60. For 91, minute starts at 1 and drops to 0 when time reaches 60.
+        // Minutes are derived once here and then decremented each time the remaining seconds drop
+        // below a multiple of 60. For 91, minute starts at 1 and drops to 0 when time reaches 59.
         int minute = time / 60;
         while (time > 0)
         {
                 // Decrements before drawing, so the first value shown is time - 1, for example
                 // "01:30" for 91.
                 time--;
-            if (time % 60 == 0)
+            if (time % 60 == 59)
             {
                 minute--;
             }
 
-            if (time > 60)
+            if (time >= 60)
             {
                 // This expression is time % 60. For time 75 it gives 15 and the display shows
                 // "01:15"; for time 65 it gives 5 and the display shows "01:05".
