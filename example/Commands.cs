@@ -83,10 +83,14 @@ public static class Commands
             if (o.transform.position.x != 0 || o.transform.position.y != 0 || o.transform.position.z != 0) details += " position " + o.transform.position;
             Vector3 r = o.transform.rotation.eulerAngles;
             if (r.x != 0 || r.y != 0 || r.z != 0) details += " rotation " + r;
-            if (o.GetComponent<Text>()) details += " text \"" + o.GetComponent<Text>().text + "\"";
-            if (o.GetComponent<Animator>()) details += " animator " + string.Join(" ", o.GetComponent<Animator>().bools.Select(kv => kv.Key + "=" + kv.Value).Prepend(o.GetComponent<Animator>().state).Where(s => s != ""));
-            if (o.GetComponent<Rigidbody>()) details += " kinematic " + o.GetComponent<Rigidbody>().isKinematic;
-            if (o.GetComponent<AudioSource>()) details += " audio " + (o.GetComponent<AudioSource>().isPlaying ? "playing" : "stopped");
+            Text text = o.GetComponent<Text>();
+            Animator animator = o.GetComponent<Animator>();
+            Rigidbody body = o.GetComponent<Rigidbody>();
+            AudioSource audio = o.GetComponent<AudioSource>();
+            if (text) details += " text \"" + text.text + "\"";
+            if (animator) details += " animator " + string.Join(" ", animator.bools.Select(kv => kv.Key + "=" + kv.Value).Prepend(animator.state).Where(s => s != ""));
+            if (body) details += " kinematic " + body.isKinematic;
+            if (audio) details += " audio " + (audio.isPlaying ? "playing" : "stopped");
             if (details != "") Console.WriteLine("  " + o.name + ":" + details);
         }
         Console.WriteLine("prefs: " + string.Join(", ", PlayerPrefs.values.Select(kv => kv.Key + " = " + kv.Value)));

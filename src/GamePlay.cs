@@ -156,32 +156,32 @@ public class GamePlay : MonoBehaviour
     {
         if (IsCompleted && boolcf)
         {
-            boolcf = false;
-            CompletePanel.SetActive(true);
-            RccButtons.SetActive(false);
             // "lvN" unlocks level N + 1 on the mode-2 grid; level 10 has no next level to unlock.
             if (LevelSelection.LevelNo < 10)
             {
                 PlayerPrefs.SetInt("lv" + LevelSelection.LevelNo, 1);
             }
-            Time.timeScale = 0.01f;
-            ADManager.Instance.HideBannerSmart();
-            ADManager.Instance.ShowBannerTopLeftLarge();
-            ADManager.Instance.ShowBannerTopRight();
+            EndLevel(CompletePanel);
             ADManager.Instance.Cleared();
         }
 
         if (IsFailed && boolcf)
         {
-            boolcf = false;
-            FailPanel.SetActive(true);
-            RccButtons.SetActive(false);
-            Time.timeScale = 0.01f;
-            ADManager.Instance.HideBannerSmart();
-            ADManager.Instance.ShowBannerTopLeftLarge();
-            ADManager.Instance.ShowBannerTopRight();
+            EndLevel(FailPanel);
             ADManager.Instance.Failed();
         }
+    }
+
+    // Shows the result panel in place of the controls and freezes play with the 0.01 time scale.
+    void EndLevel(GameObject panel)
+    {
+        boolcf = false;
+        panel.SetActive(true);
+        RccButtons.SetActive(false);
+        Time.timeScale = 0.01f;
+        ADManager.Instance.HideBannerSmart();
+        ADManager.Instance.ShowBannerTopLeftLarge();
+        ADManager.Instance.ShowBannerTopRight();
     }
 
     public void Replay()

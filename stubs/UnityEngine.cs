@@ -33,7 +33,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return active && (parent == null || parent.activeInHierarchy); } }
         public void SetActive(bool value) { active = value; }
 
@@ -65,7 +64,6 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
     }
 
