@@ -334,7 +334,7 @@ public class GamePlay1 : MonoBehaviour
 
         // The countdown starts now, in parallel with the 8-second intro in Waitt, so the intro
         // time counts against targetTime.
-        StartCoroutine(LevelTimeDisplay(targetTime));
+        StartCoroutine("LevelTimeDisplay", targetTime);
 
         // The in-game layout shows only the smart banner. The fail, pause and complete paths swap
         // it for the top-left-large and top-right banners.
@@ -458,6 +458,8 @@ public class GamePlay1 : MonoBehaviour
             if (boolcf)
             {
                 boolcf = false;
+                // A failure during the wait after the Werfer button ends the level; no complete follows.
+                StopCoroutine("Completee");
                 FailPanel.SetActive(true);
                 RccButtons.SetActive(false);
                 Werfer_Button.SetActive(false);
@@ -624,8 +626,8 @@ public class GamePlay1 : MonoBehaviour
     }
 
     /// <summary>
-    /// Plays the animation, hides the button so it cannot be pressed twice, then lets Completee
-    /// show the result after its delay.
+    /// Plays the animation, hides the button so it cannot be pressed twice, stops the countdown so
+    /// that time can no longer run out, then lets Completee show the result after its delay.
     /// </summary>
     public void Werfer_Buton()
     {
@@ -633,7 +635,8 @@ public class GamePlay1 : MonoBehaviour
         AnimWerfer.SetBool("MyAnim", true);
         print("aaa");
         Werfer_Button.SetActive(false);
-        StartCoroutine(Completee());
+        StopCoroutine("LevelTimeDisplay");
+        StartCoroutine("Completee");
     }
 
     /// <summary>

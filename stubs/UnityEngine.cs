@@ -83,10 +83,18 @@ namespace UnityEngine
             return c;
         }
 
-        public Coroutine StartCoroutine(string methodName)
+        public Coroutine StartCoroutine(string methodName, object value = null)
         {
             MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
+            Coroutine c = StartCoroutine((IEnumerator)m.Invoke(this, value == null ? null : new[] { value }));
+            c.methodName = methodName;
+            return c;
+        }
+
+        /// <summary>Stops this behaviour's coroutines that were started by the name methodName.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            Engine.coroutines.RemoveAll(c => c.owner == this && c.methodName == methodName);
         }
     }
 
@@ -94,6 +102,7 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
+        internal string methodName;
         internal double resumeAt;
     }
 
