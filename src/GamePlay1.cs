@@ -1,10 +1,6 @@
 using UnityEngine;
 
 using System.Collections;
-using System.Collections.Generic;
-
-using System.Diagnostics;
-using Debug = UnityEngine.Debug;
 using UnityEngine.UI;
 
 

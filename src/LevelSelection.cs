@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine.UI;
 
 /// <summary>
 /// Drives the level grid and the control-scheme choice. The static LevelNo carries the chosen level

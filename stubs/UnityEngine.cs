@@ -217,8 +217,6 @@ namespace UnityEngine
         public static void DrawIcon(Vector3 center, string name, bool allowScaling) { Console.WriteLine("gizmo: icon " + name + " at " + center); }
     }
 
-    public static class Debug { }
-
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
     public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 
