@@ -57,7 +57,6 @@ public static class Scenes
     static void MainMenuScene()
     {
         Fill(Add<MainMenu>("MenuModel"), n => n == "MainMenuPanel" || n == "music");
-        Add<AudioSource>("Click");
     }
 
     /// <summary>The level grid with its lock overlays, named first .. first + 8, on the levels panel.</summary>

@@ -17,7 +17,6 @@ public class LevelSelection: MonoBehaviour {
 	private static LevelSelection instance;
  	public static LevelSelection Instance { get { return instance; } }
 	public AudioClip click;
-	GameObject ausioSource;
 	public static int LevelNo;
 
 	// Use this for initialization
@@ -53,7 +52,6 @@ public class LevelSelection: MonoBehaviour {
 		{
 			music.SetActive (false);
 		}
-		ausioSource = this.gameObject;
 	}
 
 	void Update(){

@@ -12,7 +12,6 @@ public class MainMenu: MonoBehaviour {
 	public GameObject music;
 	public GameObject on;
 	public GameObject off;
-	GameObject ausioSource;
 	public static bool musicCheck;
 	static MainMenu instance;
  	// Use this for initialization
@@ -31,7 +30,6 @@ public class MainMenu: MonoBehaviour {
 		// Spins this object at 40 degrees per second on X and Z, independent of frame rate.
 		transform.Rotate (40*Time.deltaTime,0,40*Time.deltaTime);
 
-		ausioSource = GameObject.Find ("Click");
 		// The music state is reapplied every frame, so the music object and the icons always
 		// follow musicCheck.
 		if (musicCheck)
