@@ -112,14 +112,14 @@ public class GamePlay : MonoBehaviour
     public static bool IsCompleted;
     public static bool IsFailed;
     // Guards the complete and fail paths so that only one of them runs, once per scene load.
-    private bool boolcf = true;
+    private bool levelRunning = true;
 
     void Start()
     {
         // Static, so they survive Application.LoadLevel; reset so that Replay and Next start clean.
         IsCompleted = false;
         IsFailed = false;
-        boolcf = true;
+        levelRunning = true;
         Time.timeScale = 1;
 
         if (PlayerPrefs.GetString("Control") == "Button")
@@ -154,7 +154,7 @@ public class GamePlay : MonoBehaviour
 
     void Update()
     {
-        if (IsCompleted && boolcf)
+        if (IsCompleted && levelRunning)
         {
             // "lvN" unlocks level N + 1 on the mode-2 grid; level 10 has no next level to unlock.
             if (LevelSelection.LevelNo < 10)
@@ -165,7 +165,7 @@ public class GamePlay : MonoBehaviour
             ADManager.Instance.Cleared();
         }
 
-        if (IsFailed && boolcf)
+        if (IsFailed && levelRunning)
         {
             EndLevel(FailPanel);
             ADManager.Instance.Failed();
@@ -175,7 +175,7 @@ public class GamePlay : MonoBehaviour
     // Shows the result panel in place of the controls and freezes play with the 0.01 time scale.
     void EndLevel(GameObject panel)
     {
-        boolcf = false;
+        levelRunning = false;
         panel.SetActive(true);
         RccButtons.SetActive(false);
         Time.timeScale = 0.01f;

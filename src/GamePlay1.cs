@@ -113,19 +113,19 @@ public class GamePlay1 : MonoBehaviour
     public GameObject Environment;
     
 
-    private GameObject playerTag;
+    private GameObject player;
     public static bool IsCompleted;
     public static bool IsFailed;
 
     private int targetTime;
-    private int prefabScorer;
+    private int totalScore;
     private bool CheckComplete;
     private bool TimeOver;
     public static bool Skip;
     public GameObject AudioSourceTikTik;
     private int controlCounter;
     private int ind;
-    private bool boolcf = true;
+    private bool canFail = true;
 
 
     void Start()
@@ -139,16 +139,16 @@ public class GamePlay1 : MonoBehaviour
         IsFailed = false;
         // Guards the fail sequence so it runs only once per scene load. Without it, Update would
         // show the fail panel and call the ad methods on every frame.
-        boolcf = true;
+        canFail = true;
 
         // Reads the stored total with a default of 0 when the key is absent. Here it is only
         // printed.
-        prefabScorer = PlayerPrefs.GetInt("TotalScore");
-        print("Score" + prefabScorer);
+        totalScore = PlayerPrefs.GetInt("TotalScore");
+        print("Score" + totalScore);
 
         // Expects exactly one object tagged "Player" in the scene. Every later position change and
         // AudioSource call goes through this reference.
-        playerTag = GameObject.FindWithTag("Player");
+        player = GameObject.FindWithTag("Player");
        
         // Maps the stored control string to the two steering flags. If the string is missing or is
         // none of the three names, the steering settings are left as they were.
@@ -174,8 +174,8 @@ public class GamePlay1 : MonoBehaviour
             // Levels 1-4, 6 and 10 share this spawn point and rotation; levels 5, 7, 8 and 9 share
             // the second one further down. A level moved between the two groups needs both lines
             // changed together.
-            playerTag.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
+            player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
+            player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl1.SetActive(true);
             // Starts the intro coroutine by name. Renaming Waitt without updating these strings
             // silently stops the intro, because the string is only looked up at runtime.
@@ -189,8 +189,8 @@ public class GamePlay1 : MonoBehaviour
 
         if (LevelSelection1.LevelNo == 2)
         {
-            playerTag.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
+            player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
+            player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl2.SetActive(true);
             StartCoroutine("Waitt");
             // Some levels switch off particular traffic cars here. Levels 8 and 10 do it later, in
@@ -205,8 +205,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 3)
         {
 
-            playerTag.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
+            player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
+            player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl3.SetActive(true);
             TrafficCar1.SetActive(false);
             TrafficCar2.SetActive(false);
@@ -218,8 +218,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 4)
         {
 
-            playerTag.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
+            player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
+            player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl4.SetActive(true);
             TrafficCar1.SetActive(false);
             TrafficCar2.SetActive(false);
@@ -232,8 +232,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 5)
         {
 
-            playerTag.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
+            player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
+            player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl5.SetActive(true);
             StartCoroutine("Waitt");
             TrafficCar3.SetActive(false);
@@ -247,8 +247,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 6)
         {
 
-            playerTag.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
+            player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
+            player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl6.SetActive(true);
             TrafficCar1.SetActive(false);
             TrafficCar2.SetActive(false);
@@ -260,8 +260,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 7)
         {
 
-            playerTag.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
+            player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
+            player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl7.SetActive(true);
             StartCoroutine("Waitt");
             TrafficCar9.SetActive(false);
@@ -274,8 +274,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 8)
         {
 
-            playerTag.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
+            player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
+            player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl8.SetActive(true);
             StartCoroutine("Waitt");
             TrafficCar1.SetActive(false);
@@ -288,8 +288,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 9)
         {
 
-            playerTag.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
+            player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
+            player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl9.SetActive(true);
             StartCoroutine("Waitt");
             Text9.SetActive(true);
@@ -299,8 +299,8 @@ public class GamePlay1 : MonoBehaviour
         if (LevelSelection1.LevelNo == 10)
         {
 
-            playerTag.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
-            playerTag.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
+            player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
+            player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl10.SetActive(true);
             StartCoroutine("Waitt");
             Text10.SetActive(true);
@@ -451,9 +451,9 @@ public class GamePlay1 : MonoBehaviour
         // TimeOver comes from the countdown; IsFailed is a static flag that other scripts can set.
         if (IsFailed || TimeOver)
         {
-            if (boolcf)
+            if (canFail)
             {
-                boolcf = false;
+                canFail = false;
                 // A failure during the wait after the Werfer button ends the level; no complete follows.
                 StopCoroutine("Completee");
                 FailPanel.SetActive(true);
@@ -463,7 +463,7 @@ public class GamePlay1 : MonoBehaviour
                 LevelNo.SetActive(false);
                 AudioSourceTikTik.SetActive(false);
 
-                playerTag.GetComponent<AudioSource>().Stop();
+                player.GetComponent<AudioSource>().Stop();
                 RccCam.SetActive(false);
                 // A scale of 0.01 rather than 0 makes scaled time run 100 times slower. A 1-second
                 // WaitForSeconds then takes about 100 real seconds, so the countdown and intro are
@@ -484,7 +484,7 @@ public class GamePlay1 : MonoBehaviour
         LevelNo.SetActive(true);
         RccButtons.SetActive(true);
         AudioSourceTikTik.SetActive(true);
-        playerTag.GetComponent<AudioSource>().Play();
+        player.GetComponent<AudioSource>().Play();
 
         // Reloading the scene runs Start again, which repositions the vehicle and resets the
         // static flags. LevelSelection1.LevelNo keeps its value, so the same level is replayed.
@@ -503,7 +503,7 @@ public class GamePlay1 : MonoBehaviour
         PausePanel.SetActive(true);
         RccButtons.SetActive(false);
         AudioSourceTikTik.SetActive(false);
-        playerTag.GetComponent<AudioSource>().Stop();
+        player.GetComponent<AudioSource>().Stop();
         LevelNo.SetActive(false);
         Time.timeScale = 0.01f;
         ADManager.Instance.HideBannerSmart();
@@ -524,7 +524,7 @@ public class GamePlay1 : MonoBehaviour
         
         AudioSourceTikTik.SetActive(true);
         RccButtons.SetActive(true);
-        playerTag.GetComponent<AudioSource>().Play();
+        player.GetComponent<AudioSource>().Play();
         RccCam.SetActive(true);
         ADManager.Instance.HideBannerTopLeftLarge();
         ADManager.Instance.HideBannerTopRight();
@@ -655,7 +655,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam1.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
         if (LevelSelection1.LevelNo == 2)
@@ -669,7 +669,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam2.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
 
@@ -684,7 +684,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam3.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
         if (LevelSelection1.LevelNo == 4)
@@ -698,7 +698,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam4.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
         if (LevelSelection1.LevelNo == 5)
@@ -712,7 +712,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam5.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
         if (LevelSelection1.LevelNo == 6)
@@ -726,7 +726,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam6.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
         if (LevelSelection1.LevelNo == 7)
@@ -740,7 +740,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam7.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
         if (LevelSelection1.LevelNo == 8)
@@ -756,7 +756,7 @@ public class GamePlay1 : MonoBehaviour
             TrafficCar2.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
 
         if (LevelSelection1.LevelNo == 9)
@@ -770,7 +770,7 @@ public class GamePlay1 : MonoBehaviour
             Scene_Cam9.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
         if (LevelSelection1.LevelNo == 10)
         {
@@ -785,7 +785,7 @@ public class GamePlay1 : MonoBehaviour
             TrafficCar8.SetActive(false);
             RccCam.SetActive(true);
             RccButtons.SetActive(true);
-            playerTag.GetComponent<AudioSource>().Play();
+            player.GetComponent<AudioSource>().Play();
         }
     }
     /// <summary>
@@ -807,7 +807,7 @@ public class GamePlay1 : MonoBehaviour
             LevelNo.SetActive(false);
             RccCam.SetActive(true);
             AudioSourceTikTik.SetActive(false);
-            playerTag.GetComponent<AudioSource>().Stop();
+            player.GetComponent<AudioSource>().Stop();
             // This flag is read in Update, which stores the per-level unlock key on later frames.
             CheckComplete = true;
 
