@@ -177,9 +177,9 @@ public class GamePlay1 : MonoBehaviour
             player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
             player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl1.SetActive(true);
-            // Starts the intro coroutine by name. Renaming Waitt without updating these strings
+            // Starts the intro coroutine by name. Renaming LevelIntro without updating these strings
             // silently stops the intro, because the string is only looked up at runtime.
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             Text1.SetActive(true);
             // Countdown length in seconds. Here 91 gives a first display of "01:30", because the
             // first tick decrements before it draws.
@@ -192,9 +192,9 @@ public class GamePlay1 : MonoBehaviour
             player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
             player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl2.SetActive(true);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             // Some levels switch off particular traffic cars here. Levels 8 and 10 do it later, in
-            // Waitt, after the intro camera has shown them.
+            // LevelIntro, after the intro camera has shown them.
             TrafficCar3.SetActive(false);
             TrafficCar8.SetActive(false);
             Text2.SetActive(true);
@@ -211,7 +211,7 @@ public class GamePlay1 : MonoBehaviour
             TrafficCar1.SetActive(false);
             TrafficCar2.SetActive(false);
             Text3.SetActive(true);
-             StartCoroutine("Waitt");
+             StartCoroutine("LevelIntro");
             targetTime = 90 +25;
         }
 
@@ -223,7 +223,7 @@ public class GamePlay1 : MonoBehaviour
             Lvl4.SetActive(true);
             TrafficCar1.SetActive(false);
             TrafficCar2.SetActive(false);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             Text4.SetActive(true);
             targetTime = 90+25+6;
         }
@@ -235,7 +235,7 @@ public class GamePlay1 : MonoBehaviour
             player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
             player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl5.SetActive(true);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             TrafficCar3.SetActive(false);
             TrafficCar8.SetActive(false);
             TrafficCar9.SetActive(false);
@@ -252,7 +252,7 @@ public class GamePlay1 : MonoBehaviour
             Lvl6.SetActive(true);
             TrafficCar1.SetActive(false);
             TrafficCar2.SetActive(false);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             Text6.SetActive(true);
             targetTime = 90+25+6;
         }
@@ -263,7 +263,7 @@ public class GamePlay1 : MonoBehaviour
             player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
             player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl7.SetActive(true);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             TrafficCar9.SetActive(false);
             TrafficCar10.SetActive(false);
             Text7.SetActive(true);
@@ -277,7 +277,7 @@ public class GamePlay1 : MonoBehaviour
             player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
             player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl8.SetActive(true);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             TrafficCar1.SetActive(false);
             TrafficCar2.SetActive(false);
             Text8.SetActive(true);
@@ -291,7 +291,7 @@ public class GamePlay1 : MonoBehaviour
             player.transform.position = new Vector3(862.53f, 299.3506f, -186.76f);
             player.transform.rotation = Quaternion.Euler(-1.392f, -89.733f, 0f);
             Lvl9.SetActive(true);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             Text9.SetActive(true);
             targetTime = 105 + 25;
         }
@@ -302,7 +302,7 @@ public class GamePlay1 : MonoBehaviour
             player.transform.position = new Vector3(515.4911f, 299.2652f, -468.8238f);
             player.transform.rotation = Quaternion.Euler(-1.376f, 5.165f, -3.653f);
             Lvl10.SetActive(true);
-            StartCoroutine("Waitt");
+            StartCoroutine("LevelIntro");
             Text10.SetActive(true);
             targetTime = 110 + 25;
         }
@@ -328,7 +328,7 @@ public class GamePlay1 : MonoBehaviour
         }
        
 
-        // The countdown starts now, in parallel with the 8-second intro in Waitt, so the intro
+        // The countdown starts now, in parallel with the 8-second intro in LevelIntro, so the intro
         // time counts against targetTime.
         StartCoroutine("LevelTimeDisplay", targetTime);
 
@@ -344,11 +344,11 @@ public class GamePlay1 : MonoBehaviour
     {
         // ParkPointLvl2 sets this static flag; it is consumed here, once, by clearing it. This
         // shows the Werfer button in place of the driving controls.
-        if (ParkPointLvl2.Werfer__Buton_Bool)
+        if (ParkPointLvl2.Werfer_Button_Bool)
         {
             Werfer_Button.SetActive(true);
             RccButtons.SetActive(false);
-            ParkPointLvl2.Werfer__Buton_Bool = false;
+            ParkPointLvl2.Werfer_Button_Bool = false;
         }
         // Reset on every frame, so anything reading IsCompleted only sees true if it was set after
         // this line within the same frame.
@@ -455,7 +455,7 @@ public class GamePlay1 : MonoBehaviour
             {
                 canFail = false;
                 // A failure during the wait after the Werfer button ends the level; no complete follows.
-                StopCoroutine("Completee");
+                StopCoroutine("ShowComplete");
                 FailPanel.SetActive(true);
                 RccButtons.SetActive(false);
                 Werfer_Button.SetActive(false);
@@ -623,7 +623,7 @@ public class GamePlay1 : MonoBehaviour
 
     /// <summary>
     /// Plays the animation, hides the button so it cannot be pressed twice, stops the countdown so
-    /// that time can no longer run out, then lets Completee show the result after its delay.
+    /// that time can no longer run out, then lets ShowComplete show the result after its delay.
     /// </summary>
     public void Werfer_Buton()
     {
@@ -632,7 +632,7 @@ public class GamePlay1 : MonoBehaviour
         print("aaa");
         Werfer_Button.SetActive(false);
         StopCoroutine("LevelTimeDisplay");
-        StartCoroutine("Completee");
+        StartCoroutine("ShowComplete");
     }
 
     /// <summary>
@@ -640,7 +640,7 @@ public class GamePlay1 : MonoBehaviour
     /// scaled time, then hands control to the RCC camera, shows the driving buttons and starts the
     /// engine sound.
     /// </summary>
-    IEnumerator Waitt()
+    IEnumerator LevelIntro()
     {
         if (LevelSelection1.LevelNo == 1)
         {
@@ -793,7 +793,7 @@ public class GamePlay1 : MonoBehaviour
     /// panel, sets CheckComplete so Update stores the unlock, then freezes play with the 0.01 time
     /// scale.
     /// </summary>
-    IEnumerator Completee()
+    IEnumerator ShowComplete()
     {
 
         if (LevelSelection1.LevelNo == 1)

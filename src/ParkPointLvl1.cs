@@ -25,8 +25,8 @@ public class ParkPointLvl1 : MonoBehaviour {
 
 	public GamePlay _GamePlay;
 	public GameObject CompletePrkPoint;
-	public static bool Completee;
-	public static bool Completee1;
+	public static bool CompleteReached;
+	public static bool Complete1Reached;
 
 	/// <summary>
 	/// These are static, so they persist across scene loads. They are cleared only after a cutscene
@@ -40,8 +40,8 @@ public class ParkPointLvl1 : MonoBehaviour {
 	void Start () {
 
 		// The completion flags are reset per scene so an earlier run cannot complete this one.
-		Completee = false;
-		Completee1 = false;
+		CompleteReached = false;
+		Complete1Reached = false;
 		Time.timeScale = 1;
 		GetComponent<AudioSource> ().Stop ();
 	 
@@ -52,20 +52,20 @@ public class ParkPointLvl1 : MonoBehaviour {
 
 		// Both "Complete" and "Complete1" triggers must have been entered, in either order. The
 		// flags are then cleared so completion is reported once.
-		if(Completee && Completee1)
+		if(CompleteReached && Complete1Reached)
 		{
 			CompletePrkPoint.SetActive(false);
 			GamePlay.IsCompleted = true;
-			Completee = false;
-			Completee1 = false;
+			CompleteReached = false;
+			Complete1Reached = false;
 		}
 
 		// Both park-point triggers are needed. Both flags are cleared at the end of this block, so
 		// one pair starts one cutscene.
 		if (ScenePoint1 && ScenePoint2) {
 			
-			StartCoroutine (Waittt ());
-			// The vehicle stays kinematic for the whole cutscene. Waittt turns physics back on
+			StartCoroutine (StretcherCutscene ());
+			// The vehicle stays kinematic for the whole cutscene. StretcherCutscene turns physics back on
 			// only as its last step.
 			GetComponent<Rigidbody> ().isKinematic = true;
 			_GamePlay.ParkPoint.SetActive (true);
@@ -178,11 +178,11 @@ public class ParkPointLvl1 : MonoBehaviour {
 
 
 		if (other.gameObject.tag == "Complete") {
-			Completee = true;
+			CompleteReached = true;
 		  
 		}
 		if (other.gameObject.tag == "Complete1") {
-			Completee1 = true;
+			Complete1Reached = true;
 		
 		}
 
@@ -206,7 +206,7 @@ public class ParkPointLvl1 : MonoBehaviour {
 	/// then driving resumes. Level 1 totals 1 + 5.5 + 4 = 10.5 s, and level 2 totals 1 + 7 + 4 = 12
 	/// s. If LevelNo is outside 1 to 10, no branch runs and the vehicle stays kinematic.
 	/// </summary>
-	IEnumerator Waittt()
+	IEnumerator StretcherCutscene()
 	{
 
 		if (LevelSelection.LevelNo == 1) {

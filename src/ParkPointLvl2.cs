@@ -13,12 +13,12 @@ public class ParkPointLvl2 : MonoBehaviour
 
     public GamePlay1 _GamePlay1;
 
-    public static bool Completee;
-    public static bool Completee1;
+    public static bool CompleteReached;
+    public static bool Complete1Reached;
 
     public static bool ScenePoint1 = false;
     public static bool ScenePoint2 = false;
-    public static bool Werfer__Buton_Bool = false;
+    public static bool Werfer_Button_Bool = false;
 
 
 
@@ -40,9 +40,9 @@ public class ParkPointLvl2 : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Completee = false;
-        Werfer__Buton_Bool = false;
-        Completee1 = false;
+        CompleteReached = false;
+        Werfer_Button_Bool = false;
+        Complete1Reached = false;
         Time.timeScale = 1;
         GetComponent<AudioSource>().Stop();
     }
@@ -54,7 +54,7 @@ public class ParkPointLvl2 : MonoBehaviour
         // each flag stays set. Clearing them afterwards makes this block run once per pairing.
         if (ScenePoint1 && ScenePoint2)
         {
-            Werfer__Buton_Bool = true;
+            Werfer_Button_Bool = true;
             // Freezes the body in place once it is parked.
             GetComponent<Rigidbody>().isKinematic = true;
             ScenePoint1 = false;
