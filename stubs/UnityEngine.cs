@@ -198,9 +198,9 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         public static readonly SortedDictionary<string, object> values = new SortedDictionary<string, object>();
-        public static int GetInt(string key) { object v; return values.TryGetValue(key, out v) && v is int ? (int)v : 0; }
+        public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
         public static void SetInt(string key, int value) { values[key] = value; }
-        public static string GetString(string key) { object v; return values.TryGetValue(key, out v) && v is string ? (string)v : ""; }
+        public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
         public static void SetString(string key, string value) { values[key] = value; }
         public static void DeleteAll() { values.Clear(); }
     }
